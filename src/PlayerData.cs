@@ -1,0 +1,103 @@
+using UnityEngine;
+
+public class PlayerData : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so the unlocks and lobby position are shared by every PlayerData and survive scene
+    /// loads. PlayerHealth.Lose clears the unlocks.
+    /// </summary>
+    public static bool daggerUnlocked = false;
+    public static bool aoeUnlocked = false;
+    public static bool slothRelic = false;
+    public static bool greedRelic = false;
+    public static Vector3 playerLobbyPos;
+
+    /// <summary>
+    /// Runs whenever a PlayerData wakes, so loading a scene with this component overwrites any
+    /// stored lobby position.
+    /// </summary>
+    void Awake() 
+    {
+        playerLobbyPos.x = 360f;
+        playerLobbyPos.y = -53.25f;
+        playerLobbyPos.z = 0f;
+    }
+
+    //Unlocks the attack dagger
+    public bool DaggerUnlocked()
+    {
+        return daggerUnlocked;
+    }
+
+    public void UnlockDagger()
+    {
+        daggerUnlocked = true;
+    }
+
+    public void LockDagger()
+    {
+        daggerUnlocked = false;
+    }
+
+    //Unlocks the aoe attack
+    public bool AoeUnlocked()
+    {
+        return aoeUnlocked;
+    }
+
+    public void UnlockAoe()
+    {
+        aoeUnlocked = true;
+    }
+
+    public void LockAoe()
+    {
+        aoeUnlocked = false;
+    }
+
+    //Unlock the sloth relic
+    public bool SlothUnlocked()
+    {
+        return slothRelic;
+    }
+
+    public void UnlockSloth()
+    {
+        slothRelic = true;
+    }
+    
+    public void LockSloth()
+    {
+        slothRelic = false;
+    }
+
+    //Unlock the greed relic
+    public bool GreedUnlocked()
+    {
+        return greedRelic;
+    }
+
+    public void UnlockGreed()
+    {
+        greedRelic = true;
+    }
+    public void LockGreed()
+    {
+        greedRelic = false;
+    }
+
+
+    /// <summary>
+    /// Reads the stored lobby position. GetLobbyPositions below is the method that writes it.
+    /// </summary>
+    public Vector3 SetLobbyPositions()
+    {
+        return playerLobbyPos;
+    }
+
+    public void GetLobbyPositions(Vector3 lobbyPos)
+    {
+        playerLobbyPos = lobbyPos;
+    }
+    
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class RetryGame : MonoBehaviour
+{
+    public void Retry()
+    {
+        // Loads by name, so a scene called "lobby" must be in the build.
+        SceneManager.LoadScene("lobby");
+    }
+}
