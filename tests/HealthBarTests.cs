@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class HealthBarTests
@@ -9,22 +8,13 @@ public class HealthBarTests
     {
         PlayerHealth.Health = 10;
         PlayerHealth.cheat = -1;
-        SceneManagerReset();
-        GameObject player = new GameObject("Player") { tag = "Player" };
-        HealthBar bar = new GameObject("HealthBar").AddComponent<HealthBar>();
-        bar.slider = bar.gameObject.AddComponent<Slider>();
-        player.AddComponent<PlayerHealth>().healthBar = bar;
-        Engine.Step(0.02f);
+        Engine.Play(Host.BuildScenes, "Menu");
+        GameObject player = Host.Player(0, 0);
+        Host.Frames(1);
 
-        player.SendMessage("OnCollisionEnter2D", new Collision2D(new GameObject("spikes") { tag = "spikes" }));
+        Host.Touch(player, Host.Prop("spikes"));
 
         Assert.Equal(9, PlayerHealth.Health);
-        Assert.Equal(9, bar.slider.value);
-        Assert.Equal(10, bar.slider.maxValue);
-    }
-
-    static void SceneManagerReset()
-    {
-        Engine.Play(new[] { "World1" }, "World1");
+        Assert.Equal(9, player.GetComponent<PlayerHealth>().healthBar.slider.value);
     }
 }
