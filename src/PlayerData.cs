@@ -10,18 +10,8 @@ public class PlayerData : MonoBehaviour
     public static bool aoeUnlocked = false;
     public static bool slothRelic = false;
     public static bool greedRelic = false;
-    public static Vector3 playerLobbyPos;
-
-    /// <summary>
-    /// Runs whenever a PlayerData wakes, so loading a scene with this component overwrites any
-    /// stored lobby position.
-    /// </summary>
-    void Awake() 
-    {
-        playerLobbyPos.x = 360f;
-        playerLobbyPos.y = -53.25f;
-        playerLobbyPos.z = 0f;
-    }
+    //the lobby's starting position, set once; PlayerMovementLobby keeps it up to date
+    public static Vector3 playerLobbyPos = new Vector3(360f, -53.25f, 0f);
 
     //Unlocks the attack dagger
     public bool DaggerUnlocked()

@@ -6,9 +6,7 @@ public class HealthBarTests
     [Fact]
     public void SpikesTakeOneFromHealthAndTheBar()
     {
-        PlayerHealth.Health = 10;
-        PlayerHealth.cheat = -1;
-        Engine.Play(Host.BuildScenes, "Menu");
+        Run.Start();
         GameObject player = Host.Player(0, 0);
         Host.Frames(1);
 
