@@ -88,6 +88,13 @@ Console.WriteLine($"turret: bullet fired from {bullet.transform.position}, veloc
 Host.Enter(bullet, player);
 Host.Frames(1);
 Console.WriteLine($"bullet hit: health {PlayerHealth.Health}, bullet left {(bool)bullet}");
+for (int press = 0; press < 2; press++)
+{
+    Input.Hold(KeyCode.C);
+    Host.Frames(1);
+    Input.Release(KeyCode.C);
+    Console.WriteLine($"C: cheat {PlayerHealth.cheat}, gravity scale {player.GetComponent<Rigidbody2D>().gravityScale}");
+}
 
 while (SceneManager.GetActiveScene().name == "World1")
 {

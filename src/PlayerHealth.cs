@@ -24,6 +24,12 @@ public class PlayerHealth : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        //the cheat key turns the cheat on, and off when pressed once more
+        if (Input.GetKeyDown(KeyCode.C))
+        {
+            Cheat();
+        }
+
         // Health is reset before the reload so the reloaded scene starts full.
         if(Health <= 0)
         {

@@ -258,12 +258,13 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        A, D, E, S, W
+        A, C, D, E, S, W
     }
 
     public static class Input
     {
         private static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         private static readonly HashSet<int> clicks = new HashSet<int>();
 
         public static bool GetKey(KeyCode key)
@@ -271,15 +272,23 @@ namespace UnityEngine
             return held.Contains(key);
         }
 
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return down.Contains(key);
+        }
+
         public static bool GetMouseButtonDown(int button)
         {
             return clicks.Contains(button);
         }
 
-        // The host's side: keys held until released, clicks for one frame
+        // The host's side: keys held until released, a key going down and clicks for one frame
         public static void Hold(KeyCode key)
         {
-            held.Add(key);
+            if (held.Add(key))
+            {
+                down.Add(key);
+            }
         }
 
         public static void Release(KeyCode key)
@@ -298,6 +307,7 @@ namespace UnityEngine
             {
                 held.Clear();
             }
+            down.Clear();
             clicks.Clear();
         }
     }
