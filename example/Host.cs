@@ -72,6 +72,14 @@ public static class Host
         b.SendMessage(message, a.GetComponent<Collider2D>());
     }
 
+    // Holds a key for some frames
+    public static void Hold(KeyCode key, int frames)
+    {
+        Input.Hold(key);
+        Frames(frames);
+        Input.Release(key);
+    }
+
     public static void Frames(int count)
     {
         for (int i = 0; i < count; i++)

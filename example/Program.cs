@@ -42,30 +42,20 @@ SceneManager.sceneLoaded = scene =>
 Engine.Play(Host.BuildScenes, "lobby");
 Host.Frames(1);
 Console.WriteLine($"lobby player at {player.transform.position}");
-Input.Hold(KeyCode.D);
-Host.Frames(2);
-Input.Release(KeyCode.D);
+Host.Hold(KeyCode.D, 2);
 Host.Frames(10);
 Console.WriteLine($"D: lobby player stepped to {player.transform.position}");
 Host.Enter(portal, player);
-Input.Hold(KeyCode.E);
-Host.Frames(1);
-Input.Release(KeyCode.E);
+Host.Hold(KeyCode.E, 1);
 
 PlayerHealth health = player.GetComponent<PlayerHealth>();
 PlayerMovement movement = player.GetComponent<PlayerMovement>();
-Input.Hold(KeyCode.D);
-Host.Frames(10);
-Input.Release(KeyCode.D);
+Host.Hold(KeyCode.D, 10);
 Console.WriteLine($"D: player walked to {player.transform.position}, facing x scale {player.transform.localScale.x}");
-Input.Hold(KeyCode.A);
-Host.Frames(2);
-Input.Release(KeyCode.A);
+Host.Hold(KeyCode.A, 2);
 Console.WriteLine($"A: player walked back to {player.transform.position}, facing x scale {player.transform.localScale.x}");
 Host.Touch(player, ground);
-Input.Hold(KeyCode.W);
-Host.Frames(1);
-Input.Release(KeyCode.W);
+Host.Hold(KeyCode.W, 1);
 Console.WriteLine($"W on Ground: jumped, velocity {player.GetComponent<Rigidbody2D>().velocity}");
 Host.Touch(player, spikes);
 Console.WriteLine($"spikes: health {PlayerHealth.Health}, bar {health.healthBar.slider.value}");
@@ -90,9 +80,7 @@ Host.Frames(1);
 Console.WriteLine($"bullet hit: health {PlayerHealth.Health}, bullet left {(bool)bullet}");
 for (int press = 0; press < 2; press++)
 {
-    Input.Hold(KeyCode.C);
-    Host.Frames(1);
-    Input.Release(KeyCode.C);
+    Host.Hold(KeyCode.C, 1);
     Console.WriteLine($"C: cheat {PlayerHealth.cheat}, gravity scale {player.GetComponent<Rigidbody2D>().gravityScale}");
 }
 

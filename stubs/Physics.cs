@@ -50,10 +50,6 @@ namespace UnityEngine
             {
                 ignored.Add((a, b));
             }
-            else
-            {
-                ignored.Remove((a, b));
-            }
         }
 
         public static bool GetIgnoreCollision(Collider2D a, Collider2D b)

@@ -10,7 +10,7 @@ public class LobbyTests
     {
         GameObject player = null;
         Run.Start(scene => player = scene.name == "lobby" ? Host.LobbyPlayer() : Host.Player(0, 0), "lobby");
-        Run.Hold(KeyCode.D, 5);
+        Host.Hold(KeyCode.D, 5);
         Host.Frames(10);
         float x = player.transform.position.x;
 
@@ -29,16 +29,16 @@ public class LobbyTests
         Run.Start();
         GameObject player = Host.LobbyPlayer();
         Host.Frames(1);
-        Run.Hold(KeyCode.D, 1);
+        Host.Hold(KeyCode.D, 1);
         Host.Frames(10);
         Assert.Equal(362, player.transform.position.x, 0.3f);
 
         player.transform.position = new Vector3(369, 0, 0);
-        Run.Hold(KeyCode.D, 30);
+        Host.Hold(KeyCode.D, 30);
         Assert.Equal(371, player.transform.position.x, 0.3f);
 
         player.transform.position = new Vector3(351, 0, 0);
-        Run.Hold(KeyCode.A, 30);
+        Host.Hold(KeyCode.A, 30);
         Assert.Equal(349, player.transform.position.x, 0.3f);
     }
 
@@ -55,7 +55,7 @@ public class LobbyTests
         {
             Host.Enter(portal, player, message);
         }
-        Run.Hold(key, 1);
+        Host.Hold(key, 1);
         return SceneManager.GetActiveScene().buildIndex;
     }
 

@@ -25,11 +25,11 @@ public class PlayerTests
     [Fact]
     public void WalkMovesAtSpeed27AndFacesTheWay()
     {
-        Run.Hold(KeyCode.D, 2);
+        Host.Hold(KeyCode.D, 2);
         Assert.Equal(2.7f, player.transform.position.x, 0.001f);
         Assert.Equal(1, player.transform.localScale.x);
 
-        Run.Hold(KeyCode.A, 4);
+        Host.Hold(KeyCode.A, 4);
         Assert.Equal(-2.7f, player.transform.position.x, 0.001f);
         Assert.Equal(-1, player.transform.localScale.x);
     }
@@ -40,16 +40,16 @@ public class PlayerTests
         Rigidbody2D rb = player.GetComponent<Rigidbody2D>();
         PlayerMovement movement = player.GetComponent<PlayerMovement>();
         Host.Touch(player, Host.Prop("Ground"));
-        Run.Hold(KeyCode.W, 3);
+        Host.Hold(KeyCode.W, 3);
         Assert.Equal(14, rb.velocity.y, 0.001f);
-        Run.Hold(KeyCode.W, 1);
+        Host.Hold(KeyCode.W, 1);
         Assert.Equal(14, rb.velocity.y, 0.001f);
 
         movement.jumpBoost = true;
         movement.jumpBoostTime = 0.2f;
         movement.jumpForce = 1000;
         Host.Touch(player, Host.Prop("Coin"));
-        Run.Hold(KeyCode.W, 1);
+        Host.Hold(KeyCode.W, 1);
         Assert.Equal(34, rb.velocity.y, 0.001f);
         Host.Frames(5);
         Assert.Equal(700, movement.jumpForce);
@@ -77,7 +77,7 @@ public class PlayerTests
         boost.AddComponent<SpeedBoost>().speedBoostTime = 0.5f;
         PlayerMovement movement = player.GetComponent<PlayerMovement>();
         Host.Enter(boost, player);
-        Run.Hold(KeyCode.D, 2);
+        Host.Hold(KeyCode.D, 2);
 
         Assert.Equal(270, movement.speed);
         Assert.Equal(27, player.transform.position.x, 0.001f);
@@ -180,8 +180,8 @@ public class PlayerTests
     public void CheatKeyTurnsFlightAndNoDamageOnAndOff()
     {
         PlayerHealth health = player.GetComponent<PlayerHealth>();
-        Run.Hold(KeyCode.C, 2);
-        Run.Hold(KeyCode.W, 2);
+        Host.Hold(KeyCode.C, 2);
+        Host.Hold(KeyCode.W, 2);
         Host.Touch(player, Host.Prop("spikes"));
         health.TakeDamage(3);
 
@@ -189,7 +189,7 @@ public class PlayerTests
         Assert.Equal(27 * 5 * 0.1f, player.transform.position.y, 0.001f);
         Assert.Equal(10, PlayerHealth.Health);
 
-        Run.Hold(KeyCode.C, 1);
+        Host.Hold(KeyCode.C, 1);
         health.TakeDamage(3);
 
         Assert.Equal(16, player.GetComponent<Rigidbody2D>().gravityScale);

@@ -19,11 +19,4 @@ static class Run
         SceneManager.sceneLoaded = build;
         Engine.Play(Host.BuildScenes, first);
     }
-
-    public static void Hold(KeyCode key, int frames)
-    {
-        Input.Hold(key);
-        Host.Frames(frames);
-        Input.Release(key);
-    }
 }
