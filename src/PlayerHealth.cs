@@ -16,9 +16,9 @@ public class PlayerHealth : MonoBehaviour
 
     void Start()
     {
-        // The bar's maximum comes from the current Health, which is 10 after every reload made
-        // here.
-        healthBar.SetMaxHealth(Health);
+        // The bar's maximum is the full health of 10; it shows the Health brought from the last scene.
+        healthBar.SetMaxHealth(10);
+        healthBar.SetHealth(Health);
     }
 
     // Update is called once per frame

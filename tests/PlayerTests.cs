@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class PlayerTests
@@ -20,6 +21,12 @@ public class PlayerTests
 
         Assert.Equal(9, PlayerHealth.Health);
         Assert.Equal(9, player.GetComponent<PlayerHealth>().healthBar.slider.value);
+
+        // A new level entered with less than full health keeps the bar's maximum at 10
+        Slider bar = Host.Player(0, 0).GetComponent<PlayerHealth>().healthBar.slider;
+        Host.Frames(1);
+        Assert.Equal(10, bar.maxValue);
+        Assert.Equal(9, bar.value);
     }
 
     [Fact]
