@@ -77,15 +77,13 @@ public class PlayerData : MonoBehaviour
     }
 
 
-    /// <summary>
-    /// Reads the stored lobby position. GetLobbyPositions below is the method that writes it.
-    /// </summary>
-    public Vector3 SetLobbyPositions()
+    //Reads and stores the lobby position
+    public Vector3 GetLobbyPositions()
     {
         return playerLobbyPos;
     }
 
-    public void GetLobbyPositions(Vector3 lobbyPos)
+    public void SetLobbyPositions(Vector3 lobbyPos)
     {
         playerLobbyPos = lobbyPos;
     }

@@ -29,8 +29,8 @@ public class PlayerMovementLobby : MonoBehaviour
     {
         
         playerData = GetComponent<PlayerData>();
-        // Starts at the position returned by PlayerData.SetLobbyPositions.
-        transform.position = playerData.SetLobbyPositions();
+        // Starts at the position returned by PlayerData.GetLobbyPositions.
+        transform.position = playerData.GetLobbyPositions();
     }
 
     // Update is called once per frame
@@ -99,7 +99,7 @@ public class PlayerMovementLobby : MonoBehaviour
             }
         }
 
-        playerData.GetLobbyPositions(transform.position);
+        playerData.SetLobbyPositions(transform.position);
 
 
 
