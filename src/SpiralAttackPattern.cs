@@ -50,10 +50,10 @@ public class SpiralAttackPattern : MonoBehaviour
             {
 
            
-            Rigidbody2D body =  Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+            Rigidbody2D body =  Instantiate(bullet, transform.position, transform.rotation);
             body.velocity = transform.TransformDirection(dir1 * speed);
 
-               Rigidbody2D body2 = Instantiate(bullet, transform.position, transform.rotation) as Rigidbody2D;
+               Rigidbody2D body2 = Instantiate(bullet, transform.position, transform.rotation);
                // dir2 matches dir1, so negating it sends the second bullet the opposite way.
                // TransformDirection makes the pattern follow the emitter's rotation.
                body2.velocity = transform.TransformDirection(-dir2 * speed);
